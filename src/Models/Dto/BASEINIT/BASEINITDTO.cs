@@ -1,0 +1,29 @@
+namespace BRIDEREX.Models.Dto.BASEINIT
+{
+	public class BASEINITDto : CommonDto
+	{
+		private string _upCodeName;
+
+		private string _sUpCode;
+
+		private string _sCodeName;
+
+		public string UpCodeName
+		{
+			get { return _upCodeName; }
+			set { _upCodeName = value; }
+		}
+
+		public string SUpCode
+		{
+			get { return _sUpCode; }
+			set { _sUpCode = value; }
+		}
+
+		public string SCodeName
+		{
+			get { return _sCodeName; }
+			set { _sCodeName = value; }
+		}
+	}
+}

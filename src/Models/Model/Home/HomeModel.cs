@@ -1,0 +1,10 @@
+namespace BRIDEREX.Models.Model.Home
+{
+    public class HomeModel : BaseModel
+    {
+		public HomeModel()
+			: base()
+		{
+		}
+    }
+}

@@ -1,0 +1,14 @@
+using System.Web;
+using BRIDEREX.Models.Repository.SysLogin;
+using BRIDEREX.Models.Repository.Home;
+
+namespace BRIDEREX.Service
+{
+    public interface ICommonService
+    {
+        /// <summary>
+        /// Returns the user's button rights for one menu as a single string.
+        /// </summary>
+        string GetButtonAuth(string strUserId, string strMenuId);
+    }
+}
