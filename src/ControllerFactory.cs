@@ -54,6 +54,11 @@ namespace BRIDEREX
             }
         }
 
+        public System.Web.SessionState.SessionStateBehavior GetControllerSessionBehavior(System.Web.Routing.RequestContext requestContext, string controllerName)
+        {
+            return System.Web.SessionState.SessionStateBehavior.Default;
+        }
+
         #endregion
     }
 }

@@ -14,7 +14,10 @@ namespace BRIDEREX
         /// </summary>
         protected void Application_Start()
         {
+            log4net.Config.XmlConfigurator.Configure();
             RegisterRoutes(RouteTable.Routes);
+            ModelBinders.Binders.Add(typeof(UserInfo), new UserInfoModelBinder());
+            ModelBinders.Binders.Add(typeof(ComnInfo), new ComnInfoModelBinder());
 
             ControllerBuilder.Current.SetControllerFactory(new ControllerFactory());
         }

@@ -43,22 +43,20 @@ namespace BRIDEREX
             IList<LeftMenuDto> leftMenuDto = UserService.GetMenuList(strUserId, strAuthCode);
  
             // Menu names in the database are resource keys. A name "Main" is looked up as
-            // "KEY_Main", and a missing key leaves MenuName null.
+            // "KEY_Main", and a missing key keeps the name from the database.
             for (int idx = 0; idx < leftMenuDto.Count; idx++)
             {
                 // strDefCulture must be a valid culture name. new CultureInfo throws on null.
-                leftMenuDto[idx].MenuName = Resources.Resource.ResourceManager.GetString("KEY_" + leftMenuDto[idx].MenuName, new System.Globalization.CultureInfo(strDefCulture));
+                string str = Resources.Resource.ResourceManager.GetString("KEY_" + leftMenuDto[idx].MenuName, new System.Globalization.CultureInfo(strDefCulture));
+                if (str != null) leftMenuDto[idx].MenuName = str;
             }
 
             return leftMenuDto;
         }
 
-        /// <summary>
-        /// Always returns an empty string. The department code is not consulted.
-        /// </summary>
         public string GetCompanyCode(string strDeptCode)
         {
-            string rtnStr = "";
+            string rtnStr = UserService.GetCompanyCode(strDeptCode);
 
             return rtnStr;
         }

@@ -10,7 +10,7 @@ namespace BRIDEREX
     /// </summary>
     public class UserInfoModelBinder : IModelBinder
     {
-        private const string userSessionKey = "_user_info";
+        private const string userSessionKey = "_user_info_";
 
         #region IModelBinder 멤버
 

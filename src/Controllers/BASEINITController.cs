@@ -34,7 +34,7 @@ namespace BRIDEREX.Controllers
 
         public ActionResult Index()
         {
-            return RedirectToAction("SYS_User");
+            return RedirectToAction("BSI_Code");
         }
 
         #endregion
@@ -46,14 +46,14 @@ namespace BRIDEREX.Controllers
         /// </summary>
         public ActionResult TestIndex()
         {
-            return RedirectToAction("SYS_User");
+            return RedirectToAction("BSI_Code");
         }
 
         public ActionResult BSI_Code()
         {
             BASEINITDto baseInitDto = new BASEINITDto();
-            // Button rights are read under menu id "SYS_User", as on the other screens.
-            baseInitDto.ButtonAuth = ComnInfoManager.Instance().GetButtonAuth(this.UserInfo.UserId, "SYS_User");
+            // Button rights are read under this screen's own menu id.
+            baseInitDto.ButtonAuth = ComnInfoManager.Instance().GetButtonAuth(this.UserInfo.UserId, "BSI_Code");
             return View(PrepareModel(new BASEINITModel(baseInitDto)));
         }
 

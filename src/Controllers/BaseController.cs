@@ -144,7 +144,7 @@ namespace BRIDEREX.Controllers
                 if (userInfo == null)
                 {
                     userInfo = UserInfoManager.Instance().GetUserInfo(User.Identity.Name);
-                    Session[USER_ACCOUNT_SESSION_KEY] = userInfo;
+                    Session["_user_info_"] = userInfo;
                 }
                 return userInfo;
             }
@@ -224,7 +224,7 @@ namespace BRIDEREX.Controllers
         public string getLocalTimeString(string defTime, string type = null)
         {
             string str = "";
-            if (type == null) type = "yyyy-MM-dd HH:mm:ss.sss";
+            if (type == null) type = "yyyy-MM-dd HH:mm:ss.fff";
 
 
 

@@ -39,8 +39,8 @@ namespace BRIDEREX.Controllers
 
         public ActionResult Index()
         {
-            // Redirects to an action named SYS_User within this same controller.
-            return RedirectToAction("SYS_User");
+            // Redirects to the card use screen of this same controller.
+            return RedirectToAction("GEM_CardUse");
         }
 
         #endregion
@@ -50,9 +50,8 @@ namespace BRIDEREX.Controllers
         public ActionResult GEM_CardUse()
         {
             GEMCARDDto gemCardDto = new GEMCARDDto();
-            // Button rights are looked up under the menu id "SYS_User", the same id the other
-            // screens pass. Rights on this screen therefore follow that menu's settings.
-            gemCardDto.ButtonAuth = ComnInfoManager.Instance().GetButtonAuth(this.UserInfo.UserId, "SYS_User");
+            // Button rights are looked up under this screen's own menu id.
+            gemCardDto.ButtonAuth = ComnInfoManager.Instance().GetButtonAuth(this.UserInfo.UserId, "GEM_CardUse");
             // These are the card list dropdown choices, with "15" preselected. SelectList matches
             // the selected value against the item strings, so the default must equal one of these
             // exact strings.

@@ -2,10 +2,8 @@ using System;
 using System.Web.Mvc;
 using System.Web;
 using BRIDEREX.Models;
-using BRIDEREX.Models.Repository.Home;
 using BRIDEREX.Models.Model.Home;
 using BRIDEREX.Filters;
-using BRIDEREX.Models.Dto.SYSUSER;
 
 using BRIDEREX.Models.Model.SysLogin;
 using BRIDEREX.Controllers;

@@ -45,23 +45,22 @@ namespace BRIDEREX.Controllers
         public ActionResult LSM_Enter()
         {
             LSMDto lsmDto = new LSMDto();
-            // All three workflow screens look up rights under menu id "SYS_User", so they share
-            // one set of button rights.
-            lsmDto.ButtonAuth = ComnInfoManager.Instance().GetButtonAuth(this.UserInfo.UserId, "SYS_User");
+            // Each workflow screen looks up rights under its own menu id.
+            lsmDto.ButtonAuth = ComnInfoManager.Instance().GetButtonAuth(this.UserInfo.UserId, "LSM_Enter");
             return View(PrepareModel(new LSMModel(lsmDto)));
         }
 
         public ActionResult LSM_Approval()
         {
             LSMDto lsmDto = new LSMDto();
-            lsmDto.ButtonAuth = ComnInfoManager.Instance().GetButtonAuth(this.UserInfo.UserId, "SYS_User");
+            lsmDto.ButtonAuth = ComnInfoManager.Instance().GetButtonAuth(this.UserInfo.UserId, "LSM_Approval");
             return View(PrepareModel(new LSMModel(lsmDto)));
         }
 
         public ActionResult LSM_Review()
         {
             LSMDto lsmDto = new LSMDto();
-            lsmDto.ButtonAuth = ComnInfoManager.Instance().GetButtonAuth(this.UserInfo.UserId, "SYS_User");
+            lsmDto.ButtonAuth = ComnInfoManager.Instance().GetButtonAuth(this.UserInfo.UserId, "LSM_Review");
             return View(PrepareModel(new LSMModel(lsmDto)));
         }
 

@@ -86,6 +86,8 @@ namespace BRIDEREX.Controllers
             // without falling back to parent cultures.
             Resources.Resource.ResourceManager.GetResourceSet(new CultureInfo(UserInfo.DefCulture), true, false);
 
+            repository.SetHisLogin(strUserId, Request.UserHostAddress, Request.UserAgent, UserInfo.DefCulture);
+
             //ID 저장기능 구현
             Response.Cookies["BRIDEREXUserId"].Expires = DateTime.Now.AddDays(7);
             // Keeps the id in a cookie for 7 days so the login form can prefill it.
@@ -149,6 +151,14 @@ namespace BRIDEREX.Controllers
 
             // Valid only when no error was added above.
             return ModelState.IsValid;
+        }
+
+        public ActionResult LogOff()
+        {
+            FormsAuth.SignOut();
+            Session.Abandon();
+
+            return RedirectToAction("LogOn");
         }
 
         /// <summary>

@@ -22,7 +22,7 @@ namespace BRIDEREX.Filters
                 if ((sCookie != null) && (sCookie.IndexOf("ASP.NET_SessionId") >= 0))
                 {
                     // Response.Redirect ends the response here, so the action does not run.
-                    ctx.Response.Redirect("~/Account/LogOff");
+                    ctx.Response.Redirect("~/SysLogin/LogOff");
                 }
             }
 

@@ -1,6 +1,5 @@
 using System.Web;
 using BRIDEREX.Models.Repository.SysLogin;
-using BRIDEREX.Models.Repository.Home;
 
 namespace BRIDEREX.Service
 {

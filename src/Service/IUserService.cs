@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using BRIDEREX.Models.Repository.SysLogin;
-using BRIDEREX.Models.Criteria.Comm;
 using BRIDEREX.Models.Dto.SysLogin;
 using BRIDEREX.Models.Dto.Home;
 using System.Web.Mvc;
-using BRIDEREX.Models.Repository.Home;
 
 namespace BRIDEREX.Service
 {

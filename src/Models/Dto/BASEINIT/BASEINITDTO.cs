@@ -8,6 +8,8 @@ namespace BRIDEREX.Models.Dto.BASEINIT
 
 		private string _sCodeName;
 
+		private string _codeName;
+
 		public string UpCodeName
 		{
 			get { return _upCodeName; }
@@ -24,6 +26,12 @@ namespace BRIDEREX.Models.Dto.BASEINIT
 		{
 			get { return _sCodeName; }
 			set { _sCodeName = value; }
+		}
+
+		public string CodeName
+		{
+			get { return _codeName; }
+			set { _codeName = value; }
 		}
 	}
 }

@@ -1,0 +1,1 @@
+<%@ Application Inherits="BRIDEREX.MvcApplication" Language="C#" %>

@@ -1,0 +1,6 @@
+namespace BRIDEREX.Models.Repository.BASEINIT
+{
+    public interface BASEINITRepository_I
+    {
+    }
+}

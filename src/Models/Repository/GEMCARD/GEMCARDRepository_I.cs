@@ -1,0 +1,6 @@
+namespace BRIDEREX.Models.Repository.GEMCARD
+{
+    public interface GEMCARDRepository_I
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace BRIDEREX.Models.Repository.LSM
+{
+    public interface LSMRepository_I
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace BRIDEREX.Models.Repository.SYSTEM
+{
+    public interface SYSTEMRepository_I
+    {
+    }
+}
