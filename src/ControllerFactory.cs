@@ -25,8 +25,7 @@ namespace BRIDEREX
             {
                 return null;
             }
-            // Any failure while loading the XML or resolving the object returns null instead of
-            // throwing.
+            // A failure while loading the XML or resolving the object is thrown on with its cause.
             try
             {
                 // The file is read and a new factory built on every request, so edits to
@@ -37,9 +36,9 @@ namespace BRIDEREX
                 // that is not an IController gives null.
                 return Factory.GetObject(controllerName) as IController;
             }
-            catch
+            catch (Exception e)
             {
-                return null;
+                throw new InvalidOperationException("The controller '" + controllerName + "' could not be built from objects.xml.", e);
             }
         }
 

@@ -98,6 +98,7 @@ namespace BRIDEREX.Tests
             Assert.Null(home.AESEncrypt128("", "key"));
             Assert.Null(home.AESDecrypt128(null, "key"));
             Assert.Null(home.AESDecrypt128("", "key"));
+            Assert.ThrowsAny<Exception>(() => home.AESEncrypt128("secret", null));
             Assert.Equal("not base64!", home.AESDecrypt128("not base64!", "key"));
         }
 
@@ -109,6 +110,12 @@ namespace BRIDEREX.Tests
             Assert.Equal(2, list.Count);
             Assert.Equal("1", ((Hashtable)list[0])["a"]);
             Assert.Equal("4", ((Hashtable)list[1])["b"]);
+
+            list = home.ConverterJsonText("[{\"at\":\"12:30\",\"to\":\"kim@a.com,b\"},{}]");
+            Assert.Equal(2, list.Count);
+            Assert.Equal("\"12:30\"", ((Hashtable)list[0])["\"at\""]);
+            Assert.Equal("\"kim@a.com,b\"", ((Hashtable)list[0])["\"to\""]);
+            Assert.Empty((Hashtable)list[1]);
         }
 
         [Fact]
@@ -159,6 +166,16 @@ namespace BRIDEREX.Tests
             Assert.Equal(2, lines.Length);
             Assert.Matches("^\\[\\d{4}-\\d\\d-\\d\\d \\d\\d:\\d\\d:\\d\\d\\]first$", lines[0]);
             Assert.EndsWith("]second", lines[1]);
+        }
+
+        [Fact]
+        public void DirectWriteLogKeepsTheLinesOfWritersAtTheSameTime()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")) + "/";
+
+            System.Threading.Tasks.Parallel.For(0, 200, i => Log.DirectWriteLog(dir, "line " + i));
+
+            Assert.Equal(200, File.ReadAllLines(dir + DateTime.Now.ToString("yyyy-MM-dd") + "_WriteLog.log").Length);
         }
 
         [Fact]

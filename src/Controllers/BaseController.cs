@@ -19,6 +19,7 @@ using System.Threading;
 using System.Globalization;
 using System.Security.Cryptography;
 using System.Resources;
+using System.Text.RegularExpressions;
 
 
 namespace BRIDEREX.Controllers
@@ -163,19 +164,21 @@ namespace BRIDEREX.Controllers
         public ArrayList ConverterJsonText(string jsonText)
         {
             ArrayList aList = new ArrayList();
-            jsonText = jsonText.Replace("},{", "}@{");
-            foreach (string obj in jsonText.Split('@')){
+            jsonText = jsonText.Trim().TrimStart('[').TrimEnd(']');
+            foreach (string obj in jsonText.Split(new string[] { "},{" }, StringSplitOptions.None)){
                 string _obj = obj.Replace("{","");
                         _obj = _obj.Replace("}","");
 
-                string[] obj_arr = _obj.Split(',');
+                // Commas inside quoted values don't split the object.
+                string[] obj_arr = Regex.Split(_obj, ",(?=(?:[^\"]*\"[^\"]*\")*[^\"]*$)");
 
 
                 Hashtable objData = new Hashtable();
 
                 foreach(string data in obj_arr)
                 {
-                    string[] tmp = data.Split(':');
+                    string[] tmp = data.Split(new char[] { ':' }, 2);
+                    if (tmp.Length < 2) continue;
                     string arrayColumn = tmp[0];
                     string arrayItem = tmp[1];
                     objData.Add(arrayColumn, arrayItem);
@@ -293,7 +296,7 @@ namespace BRIDEREX.Controllers
             }
             catch (Exception e)
             {
-                return Input;
+                throw;
             }
         }
 

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Text;
 using System.Web;
 using System.IO; 
+using System.Runtime.CompilerServices;
 
 namespace BRIDEREX.Controllers
 {
@@ -10,8 +11,10 @@ namespace BRIDEREX.Controllers
     {
         /// <summary>
         /// Appends one line to a per-day file named "{yyyy-MM-dd}_WriteLog.log" under RootPath. The
-        /// path is joined by plain concatenation, so RootPath needs a trailing separator.
+        /// path is joined by plain concatenation, so RootPath needs a trailing separator. Calls run
+        /// one at a time, so writers at the same time neither fail nor lose lines.
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static void DirectWriteLog(string RootPath, string logMessage)
         {
             string logFileNm;
@@ -30,8 +33,7 @@ namespace BRIDEREX.Controllers
 
             try
             {
-                // Appends when the file exists and uses CreateNew otherwise. CreateNew throws if
-                // another writer creates the file in between.
+                // Appends when the file exists and uses CreateNew otherwise.
                 if (File.Exists(RootPath + logFileNm)) fs = new FileStream(RootPath + logFileNm, System.IO.FileMode.Append);
                 else fs = new FileStream(RootPath + logFileNm, System.IO.FileMode.CreateNew);
 
