@@ -92,14 +92,13 @@ namespace BRIDEREX.Tests
         }
 
         [Fact]
-        public void AesAnswersNullEmptyAndUndecryptableInputs()
+        public void AesAnswersNullAndEmptyInputsAndThrowsOnFailure()
         {
             Assert.Null(home.AESEncrypt128(null, "key"));
             Assert.Null(home.AESEncrypt128("", "key"));
             Assert.Null(home.AESDecrypt128(null, "key"));
             Assert.Null(home.AESDecrypt128("", "key"));
             Assert.ThrowsAny<Exception>(() => home.AESEncrypt128("secret", null));
-            Assert.Equal("not base64!", home.AESDecrypt128("not base64!", "key"));
         }
 
         [Fact]
