@@ -14,11 +14,7 @@ namespace BRIDEREX
 
         public string GetButtonAuth(string strUserId, string strMenuId)
         {
-            string rtnStr = "";
-
-            rtnStr = CommonService.GetButtonAuth(strUserId, strMenuId);
-
-            return rtnStr;
+            return CommonService.GetButtonAuth(strUserId, strMenuId);
         }
 
         #region Singletone Logic

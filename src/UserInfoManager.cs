@@ -56,9 +56,7 @@ namespace BRIDEREX
 
         public string GetCompanyCode(string strDeptCode)
         {
-            string rtnStr = UserService.GetCompanyCode(strDeptCode);
-
-            return rtnStr;
+            return UserService.GetCompanyCode(strDeptCode);
         }
 
         #region Singletone Logic

@@ -36,11 +36,10 @@ namespace BRIDEREX.Controllers
             try
             {
              
-                TableStyle tt = new TableStyle();
-                tt.BorderStyle = BorderStyle.Dotted;
-                tt.BorderColor = Color.Black;
-                tt.BorderWidth = Unit.Parse("1px");
-                TableStyle ts = tt;
+                TableStyle ts = new TableStyle();
+                ts.BorderStyle = BorderStyle.Dotted;
+                ts.BorderColor = Color.Black;
+                ts.BorderWidth = Unit.Parse("1px");
 
                 TableItemStyle th = new TableItemStyle();
                 th.BackColor = Color.LightGray;
@@ -78,7 +77,6 @@ namespace BRIDEREX.Controllers
 
                 htw.RenderEndTag(); // THEAD
 
-                Encoding encoding = sw.Encoding;
                 htw.RenderBeginTag(HtmlTextWriterTag.Tbody);
 
                 foreach (object item in list)
@@ -198,8 +196,7 @@ namespace BRIDEREX.Controllers
             Thread.CurrentThread.CurrentCulture = CultureInfo.CreateSpecificCulture(strCulture);
             Thread.CurrentThread.CurrentUICulture = new CultureInfo(strCulture);
 
-            ResourceManager temp = BRIDEREX.Resources.Resource.ResourceManager;         
-            ResourceSet resourceSet = temp.GetResourceSet(new CultureInfo(strCulture), true, false);
+            Resources.Resource.ResourceManager.GetResourceSet(new CultureInfo(strCulture), true, false);
         }
 		
         public IList<BASEINITDto> getLanguageItems(IList<BASEINITDto> list)
@@ -250,11 +247,7 @@ namespace BRIDEREX.Controllers
 
         public DateTime getLocalTime(string defTime)
         {
-            DateTime now;
-
-            DateTime dd = DateTime.Now;
-            dd = dd.AddHours(-9);
-            now = dd;
+            DateTime now = DateTime.Now.AddHours(-9);
 
             if (defTime != null && !defTime.Equals("+0000"))
             {
@@ -262,7 +255,7 @@ namespace BRIDEREX.Controllers
                 string strHour = strCalc + defTime.Substring(1, 2);
                 string strMinute = strCalc + defTime.Substring(3, 2);
 
-                now = dd.AddHours(double.Parse(strHour)).AddMinutes(double.Parse(strMinute));
+                now = now.AddHours(double.Parse(strHour)).AddMinutes(double.Parse(strMinute));
             }
             return now;
         }
@@ -291,8 +284,7 @@ namespace BRIDEREX.Controllers
                 byte[] cipherBytes = mStream.ToArray();
                 mStream.Close();
                 cStream.Close();
-                string EncryptData = Convert.ToBase64String(cipherBytes);
-                return EncryptData;
+                return Convert.ToBase64String(cipherBytes);
             }
             catch (Exception e)
             {
@@ -319,12 +311,11 @@ namespace BRIDEREX.Controllers
 
                 byte[] plainText = new byte[encryptedData.Length];
 
-                int DecryptData = cStream.Read(plainText, 0, plainText.Length);
+                int plainTextLength = cStream.Read(plainText, 0, plainText.Length);
                 mStream.Close();
                 cStream.Close();
 
-                string strResult = System.Text.Encoding.Unicode.GetString(plainText, 0, DecryptData);
-                return strResult;
+                return System.Text.Encoding.Unicode.GetString(plainText, 0, plainTextLength);
             }
             catch (Exception e)
             {

@@ -28,9 +28,6 @@ namespace BRIDEREX.Controllers
 
         public ActionResult Index()
         {
-            string host = Request.Url.Host;
-
-
             return RedirectToAction("LogOn", "SysLogin", null);
             
 

@@ -14,8 +14,7 @@ namespace BRIDEREX.Service
         public SysDto GetUser(string strUserId)
         {
             // QueryForObject returns null when no row matches the id.
-            SysDto o = (SysDto)Mapper.Instance().QueryForObject("Sys.GetUserInfo", strUserId);
-            return o;
+            return (SysDto)Mapper.Instance().QueryForObject("Sys.GetUserInfo", strUserId);
         }
 
         /// <summary>
@@ -32,9 +31,7 @@ namespace BRIDEREX.Service
 
         public string GetCompanyCode(string strDeptCode)
         {
-            string strCompanyCode = (string)Mapper.Instance().QueryForObject("Sys.GetCompanyCode", strDeptCode);
-
-            return strCompanyCode;
+            return (string)Mapper.Instance().QueryForObject("Sys.GetCompanyCode", strDeptCode);
         }
     }
 }
