@@ -17,7 +17,7 @@ namespace BRIDEREX
             return CommonService.GetButtonAuth(strUserId, strMenuId);
         }
 
-        #region Singletone Logic
+        #region Singleton Logic
 
         /// <summary>
         /// Replaces the default CommonService. A null service is refused.

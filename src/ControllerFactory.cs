@@ -31,10 +31,10 @@ namespace BRIDEREX
                 // The file is read and a new factory built on every request, so edits to
                 // objects.xml apply to the next request.
                 IResource resource = new FileSystemResource(requestContext.HttpContext.Request.MapPath("/objects.xml"));
-                IObjectFactory Factory = new XmlObjectFactory(resource);
+                IObjectFactory factory = new XmlObjectFactory(resource);
                 // The route's controller name must match an object id in objects.xml. An object
                 // that is not an IController gives null.
-                return Factory.GetObject(controllerName) as IController;
+                return factory.GetObject(controllerName) as IController;
             }
             catch (Exception e)
             {

@@ -59,7 +59,7 @@ namespace BRIDEREX
             return UserService.GetCompanyCode(strDeptCode);
         }
 
-        #region Singletone Logic
+        #region Singleton Logic
 
         public static void Init(IUserService service)
         {

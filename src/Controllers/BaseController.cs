@@ -175,10 +175,10 @@ namespace BRIDEREX.Controllers
 
                 foreach(string data in obj_arr)
                 {
-                    string[] tmp = data.Split(new char[] { ':' }, 2);
-                    if (tmp.Length < 2) continue;
-                    string arrayColumn = tmp[0];
-                    string arrayItem = tmp[1];
+                    string[] keyValue = data.Split(new char[] { ':' }, 2);
+                    if (keyValue.Length < 2) continue;
+                    string arrayColumn = keyValue[0];
+                    string arrayItem = keyValue[1];
                     objData.Add(arrayColumn, arrayItem);
                 }
 

@@ -48,9 +48,9 @@ namespace BRIDEREX.Controllers
         /// </summary>
         public ActionResult SYS_User()
         {
-            SYSTEMDto SYSTEMDto = new SYSTEMDto();
-            SYSTEMDto.ButtonAuth = ComnInfoManager.Instance().GetButtonAuth(this.UserInfo.UserId, "SYS_User");
-            return View(PrepareModel(new SYSTEMModel(SYSTEMDto)));
+            SYSTEMDto systemDto = new SYSTEMDto();
+            systemDto.ButtonAuth = ComnInfoManager.Instance().GetButtonAuth(this.UserInfo.UserId, "SYS_User");
+            return View(PrepareModel(new SYSTEMModel(systemDto)));
         }
     }
 }
